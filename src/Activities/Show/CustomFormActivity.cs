@@ -36,7 +36,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 			if (!s.BringToFront)
 				sb.Append(R.ActivitySDShowDontBringToFront);
 			// The position is only mentioned when it differs from the default placement.
-			if (s.Placement != DialogPlacement.Default)
+			if (s.Placement != DialogPlacement.Centered)
 					sb.AppendFormat(R.ActivitySDShowPosition_f,s.Placement.GetLabel());
 
 			return sb.ToString();

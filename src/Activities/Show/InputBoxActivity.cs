@@ -51,10 +51,10 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 			if (s.IsAutoSelectEnabled)
 				sb.AppendFormat(R.ActivitySDShowAutoClick_f,s.AutoSelectAfter,s.AutoSelectAfterUnit.GetLabel());
 			
-			if (s.Placement != DialogPlacement.Default)
+			if (s.Placement != DialogPlacement.Centered)
 				sb.AppendFormat(R.ActivitySDShowPosition_f,s.Placement.GetLabel());
 			
-			if (s.Icon != InputBoxIcon.None)
+			if (s.Icon != DialogIcon.None)
 				sb.AppendFormat(R.ActivitySDShowIcon_f,s.Icon.GetLabel());
 			
 			return sb.ToString();

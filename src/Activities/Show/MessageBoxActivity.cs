@@ -56,7 +56,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 				if (ca.ActionType != ClickActionType.Continue)
 					sb.AppendFormat(R.ActivitySDShowWhenClicked_f,ca.Button.GetLabel(),ca.ActionType.GetLabel().ToLowerInvariant());
 			
-			if (s.Placement != DialogPlacement.Default)
+			if (s.Placement != DialogPlacement.Centered)
 				sb.AppendFormat(R.ActivitySDShowPosition_f,s.Placement.GetLabel());
 			
 			if (s.Icon != DialogIcon.None)
