@@ -207,8 +207,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			if (ItemSource == ItemSource.Array)
 			{
 				p.Set("ARRAY", this.ArrayName, true);
-				// "1" is skipped as the default. On Load, however, a missing INDEXSELECTED for an
-				// array becomes "0", so a saved "1" reloads as "0".
+				// "1" is skipped as the default.
 				if (!this.SelectedIndex.Equals("1"))
 					p.Set("INDEXSELECTED", this.SelectedIndex);
 			}
@@ -301,7 +300,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			{
 				ItemSource = ItemSource.Array;
 				this.ArrayName = p.GetString("ARRAY");
-				this.SelectedIndex = p.GetString("INDEXSELECTED", "0");
+				this.SelectedIndex = p.GetString("INDEXSELECTED", "1");
 			}
 			else if (p.Has("DATASET"))
 			{
