@@ -36,7 +36,7 @@ namespace StepHost
 			XElement step = XElement.Parse(args[0]);
 			string tag = step.Name.LocalName;
 			XAttribute idAttribute = step.Attributes().FirstOrDefault(a => Is(a.Name.LocalName, "ACTIVITY"));
-			Type activity = null;
+			Type activity;
 			if (Is(tag, actionInfo.Tag))
 				activity = idAttribute == null ? actionInfo.DefaultActivity
 					: action.ActivityOrder.FirstOrDefault(t => Is(t.GetCustomAttribute<ActivityAttribute>().Id, idAttribute.Value));
