@@ -49,20 +49,21 @@ namespace AutoMate.Plugins.Dialogs.Tests
 		}
 
 		[Fact]
-		public void SettingButtonsKeepsEachPositionsActionAndTaskFile()
+		public void SettingButtonsKeepsEachPositionsActionTaskFileAndVariable()
 		{
 			var settings = new MessageBoxSettings { Buttons = DialogButtonSet.YesNo };
 			settings.ClickActions[0].ActionType = ClickActionType.StartTask;
 			settings.ClickActions[0].TaskFile = "next.aml";
 			settings.ClickActions[1].ActionType = ClickActionType.SetVariable;
 			settings.ClickActions[1].VariableName = "v";
+			settings.ClickActions[1].VariableValue = "1";
 
 			settings.Buttons = DialogButtonSet.YesNoCancel;
 
 			Assert.Equal(new[] { MessageBoxButton.Yes, MessageBoxButton.No, MessageBoxButton.Cancel }, settings.ClickActions.Select(c => c.Button));
 			Assert.Equal(new[] { ClickActionType.StartTask, ClickActionType.SetVariable, ClickActionType.Continue }, settings.ClickActions.Select(c => c.ActionType));
 			Assert.Equal("next.aml", settings.ClickActions[0].TaskFile);
-			Assert.Null(settings.ClickActions[1].VariableName);
+			Assert.Equal(("v", "1"), (settings.ClickActions[1].VariableName, settings.ClickActions[1].VariableValue));
 			Assert.Equal(MessageBoxButton.Yes, settings.DefaultButton);
 		}
 

@@ -251,9 +251,9 @@ namespace AutoMate.Plugins.Dialogs.Actions
 			result.Add("");
 			foreach(String s in items)
 			{
-				// A piece starting with a single "%" is a placeholder and joins the current item
-				// whole.
-				if (Regex.IsMatch(s,"^%(?!%)"))
+				// A whole placeholder, from a single "%" to its closing "%", joins the current item
+				// whole; an unmatched "%" is plain text.
+				if (Regex.IsMatch(s,"^%(?!%)(%%|[^%])*%$"))
 				{
 					result[result.Count - 1] += s;
 				}

@@ -161,6 +161,11 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
             for (int i = 0; i < copyIdx; i++)
                 if ((ClickActions[i].ActionType = oldActions[i].ActionType) == ClickActionType.StartTask)
                     ClickActions[i].TaskFile = oldActions[i].TaskFile;
+                else if (ClickActions[i].ActionType == ClickActionType.SetVariable)
+                {
+                    ClickActions[i].VariableName = oldActions[i].VariableName;
+                    ClickActions[i].VariableValue = oldActions[i].VariableValue;
+                }
         }
 
         /// <summary>
