@@ -98,9 +98,9 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			{
 				Layout = p.GetString("LAYOUT"); Mode = LayoutType.Embedded;
 			}
-            // "MyDialog" is the default title, and Save leaves out a title equal to it. Both
-            // places must use the same literal for a round trip to keep the default.
-            Title = p.GetString("WINDOWTITLE", "MyDialog");
+            // "MyDialog" is the default title, and Save leaves out a title equal to it, so a round
+            // trip keeps the default.
+            Title = p.GetString("WINDOWTITLE", ShowAction.DefaultFormTitle);
 			BringToFront = p.GetBoolean("WINDOWINFRONT", true);
 			ResultStructure = p.GetString("RESULTSTRUCTURE");
             ResultStructureAll = p.GetString("RESULTMETADATA");
@@ -128,7 +128,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			p.Set("RESULTSTRUCTURE", ResultStructure);
 			// Title must not be null here, or Equals throws. The case-insensitive match means
 			// "mydialog" is also dropped and reloads as "MyDialog".
-			if (!Title.Equals("MyDialog", System.StringComparison.InvariantCultureIgnoreCase))
+			if (!Title.Equals(ShowAction.DefaultFormTitle, System.StringComparison.InvariantCultureIgnoreCase))
 				p.Set("WINDOWTITLE", Title);
 			p.Set("WINDOWINFRONT", BringToFront, true);
             // An empty metadata string is not written, so it reloads as whatever GetString returns

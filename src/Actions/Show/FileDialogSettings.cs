@@ -54,9 +54,9 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			base.Load(p, context);
 			this.Title = p.GetString("WINDOWTITLE", null);
 			this.ResultVariable = p.GetString("RESULTVARIABLE");
-			// The default filter text must stay identical to the one compared in Save, or the
-			// default gets written out explicitly.
-			this.Filter = p.GetString("FILTER", "All files (*.*)|*.*");
+			// The default filter is the one that Save compares against, so a step with the default
+			// filter does not write it out.
+			this.Filter = p.GetString("FILTER", ShowAction.DefaultFilter);
 			this.Folder = p.GetString("DEFAULTFOLDER", null);
             if (p.Has("ONCANCEL")) this.OnCancel = p.GetEnum<CancelActionType>("ONCANCEL");
 		}
@@ -67,7 +67,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			p.Set("RESULTVARIABLE", this.ResultVariable);
 			// Filter is never null after Load because of its default. An exact, case-sensitive
 			// match to the default skips the key.
-			if(!this.Filter.Equals("All files (*.*)|*.*")) p.Set("FILTER", this.Filter);
+			if(!this.Filter.Equals(ShowAction.DefaultFilter)) p.Set("FILTER", this.Filter);
 			p.Set("DEFAULTFOLDER", this.Folder);
 			// Stop is the implied default when ONCANCEL is missing, so it is not written.
 			if (this.OnCancel != CancelActionType.Stop) p.Set("ONCANCEL", this.OnCancel, true);
