@@ -20,10 +20,10 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		private string mArrayName;
 		private string mSelectedIndex;
 		private string mDatasetName, mCaptionColumn, mValueColumn;
-		private DialogPlacement mDialogPlc;
+		private DialogPlacement mPlacement;
 		private string mXPos;
 		private string mYPos;
-		private ChoiceReturnType mChoiceRetTypes;
+		private ChoiceReturnType mReturnType;
 		private bool mBringToFront;
 		private string mTitle;
 		private ClickAction mOnCancel;
@@ -103,8 +103,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		}
 		public DialogPlacement Placement
 		{
-			get { return mDialogPlc; }
-			set { mDialogPlc = value; this.RaisePropertyChanged("Placement"); }
+			get { return mPlacement; }
+			set { mPlacement = value; this.RaisePropertyChanged("Placement"); }
 		}
 		public string CustomPositionX
 		{
@@ -118,8 +118,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		}
 		public ChoiceReturnType ReturnType
 		{
-			get { return mChoiceRetTypes; }
-			set { mChoiceRetTypes = value; this.RaisePropertyChanged("ReturnType"); }
+			get { return mReturnType; }
+			set { mReturnType = value; this.RaisePropertyChanged("ReturnType"); }
 		}
 		public bool BringToFront
 		{
@@ -245,14 +245,14 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 
 			p.Set("WINDOWINFRONT", this.BringToFront, true);
 			p.Set("WINDOWTITLE", this.Title);
-			var coact = this.OnCancel.ActionType;
+			var cancelAction = this.OnCancel.ActionType;
 			// Fail is the default, so nothing is written for it. The task or variable keys are
 			// written only for the matching action type.
-			if (coact != ClickActionType.Fail)
+			if (cancelAction != ClickActionType.Fail)
 			{
-				p.Set("ONCANCEL", coact, true);
-				if (coact == ClickActionType.StartTask) p.Set("ONCANCELTASK", this.OnCancel.TaskFile, true);
-				else if (coact == ClickActionType.SetVariable)
+				p.Set("ONCANCEL", cancelAction, true);
+				if (cancelAction == ClickActionType.StartTask) p.Set("ONCANCELTASK", this.OnCancel.TaskFile, true);
+				else if (cancelAction == ClickActionType.SetVariable)
 				{
 					p.Set("ONCANCELVARNAME", this.OnCancel.VariableName, true);
 					p.Set("ONCANCELVARVALUE", this.OnCancel.VariableValue, true);
@@ -322,8 +322,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 				ListItems.Clear();
 				// A mismatch in length between captions and values is cut down to the shorter
 				// list.
-				int sz = Math.Min(values.Length, items.Length);
-				for (int i = 0; i < sz; i++)
+				int itemCount = Math.Min(values.Length, items.Length);
+				for (int i = 0; i < itemCount; i++)
 				{
 					ListItems.Add(new ChoiceListItem
 					{
@@ -334,11 +334,11 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 				var selections = ShowAction.ExpandString(p.GetString("INDEXSELECTED"));
 				foreach (var sel in selections)
 				{
-					int selv;
+					int index;
 					// Non-numeric or out-of-range indices are ignored. The stored index is
 					// one-based, while the list is zero-based.
-					if (int.TryParse(sel, out selv) && selv > 0 && selv <= ListItems.Count)
-						ListItems[selv - 1].IsSelected = true;
+					if (int.TryParse(sel, out index) && index > 0 && index <= ListItems.Count)
+						ListItems[index - 1].IsSelected = true;
 				}
 			}
 			this.BringToFront = p.GetBoolean("WINDOWINFRONT", true);

@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		private string mVarValue;
 
 		/// <summary>
-		/// Initializes the AutoMate.Plugins.Dialogs.actions.Show.ClickAction class.
+		/// Initializes the AutoMate.Plugins.Dialogs.Actions.Show.ClickAction class.
 		/// </summary>
 		public ClickAction()
 		{

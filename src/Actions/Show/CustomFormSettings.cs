@@ -17,7 +17,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		private bool mRequiredproInfo;
 		private string mResultStructure;
         private string mResultStructureAll;
-		private DialogPlacement mDialogPlc;
+		private DialogPlacement mPlacement;
 		private string mXPos, mYPos;
 
 		/// <summary>
@@ -70,8 +70,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		}
 		public DialogPlacement Placement
 		{
-			get { return mDialogPlc; }
-			set { mDialogPlc = value; this.RaisePropertyChanged("Placement"); }
+			get { return mPlacement; }
+			set { mPlacement = value; this.RaisePropertyChanged("Placement"); }
 		}
 		public string CustomPositionX
 		{

@@ -18,7 +18,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		private bool mMaskInput;
 		private InputBoxButton mDefaultButton;
 		private ClickAction mOnCancel;
-		private DialogPlacement mDialogPlc;
+		private DialogPlacement mPlacement;
 		private string mXPos;
 		private string mYPos;
 		private string mResultVar;
@@ -28,7 +28,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		private TimeUnit mAutoSelectAfterUnit;
 
 		/// <summary>
-		/// Initializes the AutoMate.Plugins.Dialogs.actions.Show.InputBoxSettings class.
+		/// Initializes the AutoMate.Plugins.Dialogs.Actions.Show.InputBoxSettings class.
 		/// </summary>
 		public InputBoxSettings()
 		{
@@ -88,8 +88,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 		}
 		public DialogPlacement Placement
 		{
-			get { return mDialogPlc; }
-			set { mDialogPlc = value; this.RaisePropertyChanged("Placement"); }
+			get { return mPlacement; }
+			set { mPlacement = value; this.RaisePropertyChanged("Placement"); }
 		}
 		public string CustomPositionX
 		{
@@ -159,8 +159,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			this.Icon = p.GetEnum<DialogIcon>("ICON");
 			// DEFAULTBUTTON is stored as an ordinal, and 0 or a missing value keeps OK. Save
 			// writes the enum cast to int, so the two must use the same numbering.
-			int def = p.GetInt("DEFAULTBUTTON", 0);
-			if(def > 0) this.DefaultButton = EnumExtensions.GetFromOrdinal<InputBoxButton>(def);
+			int defaultButton = p.GetInt("DEFAULTBUTTON", 0);
+			if(defaultButton > 0) this.DefaultButton = EnumExtensions.GetFromOrdinal<InputBoxButton>(defaultButton);
 			if(p.Has("ONCANCEL"))
 			{
 				this.OnCancel.ActionType = p.GetEnum<ClickActionType>("ONCANCEL");
@@ -204,14 +204,14 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
 			// OK is the default and is never written.
 			if (DefaultButton != InputBoxButton.Ok)
 				p.Set("DEFAULTBUTTON", (int)DefaultButton);
-			var coact = this.OnCancel.ActionType;
+			var cancelAction = this.OnCancel.ActionType;
 			// Stop is the default here and is not written. The task or variable keys follow the
 			// action type.
-			if (coact != ClickActionType.Stop)
+			if (cancelAction != ClickActionType.Stop)
 			{
-				p.Set("ONCANCEL", coact, true);
-				if(coact == ClickActionType.StartTask) p.Set("ONCANCELTASK", this.OnCancel.TaskFile, true);
-				else if (coact == ClickActionType.SetVariable)
+				p.Set("ONCANCEL", cancelAction, true);
+				if(cancelAction == ClickActionType.StartTask) p.Set("ONCANCELTASK", this.OnCancel.TaskFile, true);
+				else if (cancelAction == ClickActionType.SetVariable)
 				{
 					p.Set("ONCANCELVARNAME", this.OnCancel.VariableName, true);
 					p.Set("ONCANCELVARVALUE", this.OnCancel.VariableValue, true);

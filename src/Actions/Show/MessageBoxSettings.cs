@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
         private bool mBringToFront;
         private DialogButtonSet mButtons;
         private MessageBoxButton mDefaultButton;
-        private DialogPlacement mDialogPlc;
+        private DialogPlacement mPlacement;
         private string mXPos;
         private string mYPos;
         private bool mResultVarEnabled;
@@ -157,8 +157,8 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
             DefaultButton = ClickActions[0].Button;
 
             //Restore as much state from the old click actions as possible
-            int copyIdx = Math.Min(ClickActions.Count, oldActions.Count);
-            for (int i = 0; i < copyIdx; i++)
+            int copyCount = Math.Min(ClickActions.Count, oldActions.Count);
+            for (int i = 0; i < copyCount; i++)
                 if ((ClickActions[i].ActionType = oldActions[i].ActionType) == ClickActionType.StartTask)
                     ClickActions[i].TaskFile = oldActions[i].TaskFile;
                 else if (ClickActions[i].ActionType == ClickActionType.SetVariable)
@@ -191,10 +191,10 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
         /// </summary>
         public DialogPlacement Placement
         {
-            get { return mDialogPlc; }
+            get { return mPlacement; }
             set
             {
-                mDialogPlc = value;
+                mPlacement = value;
                 RaisePropertyChanged("Placement");
             }
         }
@@ -375,12 +375,12 @@ namespace AutoMate.Plugins.Dialogs.Actions.Show
                 {
                     // Parameter names are built from the ordinal at the button's position, so the
                     // names depend on the button order set in ResetClickActions.
-                    string lParam = $"ON{ShowAction.PmButtonOrdinals[i]}BUTTONCLICK";
-                    if (p.Has(lParam))
+                    string clickParam = $"ON{ShowAction.PmButtonOrdinals[i]}BUTTONCLICK";
+                    if (p.Has(clickParam))
                     {
                         // A button with no parameter keeps the Continue action that
                         // ResetClickActions gave it.
-                        ClickActions[i].ActionType = p.GetEnum<ClickActionType>(lParam, false);
+                        ClickActions[i].ActionType = p.GetEnum<ClickActionType>(clickParam, false);
                         if (ClickActions[i].ActionType == ClickActionType.StartTask)
                             ClickActions[i].TaskFile = p.GetString($"ON{ShowAction.PmButtonOrdinals[i]}BUTTONCLICKTASK");
                         else if (ClickActions[i].ActionType == ClickActionType.SetVariable)

@@ -49,10 +49,10 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 				// description.
 				List<String> values = new List<String>();
 				List<String> captions = new List<String>();
-				foreach(ChoiceListItem cli in s.ListItems)
+				foreach(ChoiceListItem item in s.ListItems)
 				{
-					values.Add(cli.Value);
-					captions.Add(cli.Caption);
+					values.Add(item.Value);
+					captions.Add(item.Caption);
 				}
 
 				sb.AppendFormat(R.ActivitySDShowChoiceSourceList_f,s.Title,s.ListType.GetLabel().ToLowerInvariant(),String.Join(", ",values.ToArray()),String.Join(", ",captions.ToArray()));
