@@ -11,7 +11,7 @@ namespace AutoMate.Plugins.Dialogs.Actions
 	/// Older steps stored the highlighted index as "selected"; it is read into "indexselected".
 	/// </summary>
 	[ParameterMap(From="selected", To="indexselected")]
-	[ActionMetadata(	ResourceClass = typeof(AutoMate.Resources.Plugins.Dialogs.R),
+	[ActionMetadata(	ResourceClass = typeof(R),
 						HelpId = 1001900,
 						TitleResource = "ActionTitleShow",
 						DescriptionResource = "ActionDescriptionShow1",
@@ -335,13 +335,13 @@ namespace AutoMate.Plugins.Dialogs.Actions
 		{
 			return new Type[]
 			{
-				typeof(Activities.Show.MessageBoxActivity),
-				typeof(Activities.Show.InputBoxActivity),
-				typeof(Activities.Show.ChoiceActivity),
-				typeof(Activities.Show.CustomFormActivity),
-				typeof(Activities.Show.OpenFileActivity),
-				typeof(Activities.Show.SaveFileActivity),
-				typeof(Activities.Show.FolderActivity)
+				typeof(MessageBoxActivity),
+				typeof(InputBoxActivity),
+				typeof(ChoiceActivity),
+				typeof(CustomFormActivity),
+				typeof(OpenFileActivity),
+				typeof(SaveFileActivity),
+				typeof(FolderActivity)
 			};
 		}
 	}

@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
   
     [LegacyActivity(ActionTag="AMSELECTITEM")]
   
-    [Activity(Id="select", BelongsTo=typeof(Actions.ShowAction), BinderType=typeof(ChoiceBoxSettings))]
+    [Activity(Id="select", BelongsTo=typeof(ShowAction), BinderType=typeof(ChoiceBoxSettings))]
 	public class ChoiceActivity: ActivityInfo
 	{
 		/// <summary>
@@ -25,7 +25,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.ChoiceBoxSettings s = new ChoiceBoxSettings();
+			ChoiceBoxSettings s = new ChoiceBoxSettings();
 			s.Load(p);
 			StringBuilder sb = new StringBuilder();
 			

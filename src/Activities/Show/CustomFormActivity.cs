@@ -14,7 +14,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 					  HelpId = 1001902,
 					  Traits = ActivityTrait.IsAdvanced)]
   
-    [Activity(Id="custom", BelongsTo=typeof(Actions.ShowAction), DefaultAttribute="LAYOUT", BinderType=typeof(CustomFormSettings), UseCDATA=true)]
+    [Activity(Id="custom", BelongsTo=typeof(ShowAction), DefaultAttribute="LAYOUT", BinderType=typeof(CustomFormSettings), UseCDATA=true)]
 	public class CustomFormActivity: ActivityInfo
 	{
 		/// <summary>
@@ -22,14 +22,14 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.CustomFormSettings s = new AutoMate.Plugins.Dialogs.Actions.Show.CustomFormSettings();
+			CustomFormSettings s = new CustomFormSettings();
 			s.Load(p);
 
 			StringBuilder sb = new StringBuilder();
 			sb.AppendFormat(R.ActivitySDCustomForm_f,s.Title,s.ResultStructure);
 			// An embedded layout has no file to name, so only a file layout shows its file name.
 			if (s.Mode == LayoutType.Embedded)
-				sb.AppendFormat(R.ActivitySDCustomFormLayout);
+				sb.Append(R.ActivitySDCustomFormLayout);
 			else
 				sb.AppendFormat(R.ActivitySDCustomFormFileLayout_f,s.FileName);
 

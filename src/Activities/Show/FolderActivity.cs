@@ -14,7 +14,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 					  HelpId = 1001901,
 					  Traits = ActivityTrait.IsAdvanced)]
   
-    [Activity(Id="folder", BelongsTo=typeof(Actions.ShowAction), BinderType=typeof(FolderDialogSettings))]
+    [Activity(Id="folder", BelongsTo=typeof(ShowAction), BinderType=typeof(FolderDialogSettings))]
 	public class FolderActivity: ActivityInfo
 	{
 		/// <summary>
@@ -23,7 +23,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.FolderDialogSettings s = new FolderDialogSettings();
+			FolderDialogSettings s = new FolderDialogSettings();
 			s.Load(p);
 
 			StringBuilder sb = new StringBuilder();

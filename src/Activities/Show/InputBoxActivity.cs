@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
   
     [LegacyActivity(ActionTag="AMINPUTBOX")]
   
-    [Activity(Id="input", BelongsTo=typeof(Actions.ShowAction), DefaultAttribute="MESSAGE", BinderType=typeof(InputBoxSettings), UseCDATA=true)]
+    [Activity(Id="input", BelongsTo=typeof(ShowAction), DefaultAttribute="MESSAGE", BinderType=typeof(InputBoxSettings), UseCDATA=true)]
 	public class InputBoxActivity: ActivityInfo
 	{
 		/// <summary>
@@ -25,7 +25,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.InputBoxSettings s = new AutoMate.Plugins.Dialogs.Actions.Show.InputBoxSettings();
+			InputBoxSettings s = new InputBoxSettings();
 			s.Load(p);
 				
 			StringBuilder sb = new StringBuilder();

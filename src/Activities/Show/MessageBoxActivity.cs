@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
   
     [LegacyActivity(ActionTag="AMMESSAGEBOX")]
   
-    [Activity(Id="message", BelongsTo=typeof(Actions.ShowAction), DefaultAttribute="MESSAGE", BinderType=typeof(MessageBoxSettings), UseCDATA=true)]
+    [Activity(Id="message", BelongsTo=typeof(ShowAction), DefaultAttribute="MESSAGE", BinderType=typeof(MessageBoxSettings), UseCDATA=true)]
 	public class MessageBoxActivity: ActivityInfo
 	{
 		/// <summary>
@@ -25,7 +25,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.MessageBoxSettings s = new MessageBoxSettings();
+			MessageBoxSettings s = new MessageBoxSettings();
 			s.Load(p);
 
 			StringBuilder sb = new StringBuilder();
@@ -35,7 +35,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 
 			// The OK set is the usual case and is not mentioned; no buttons gets its own wording.
 			if (s.Buttons == DialogButtonSet.None)
-				sb.AppendFormat(R.ActivitySDShowButtonSetNone);
+				sb.Append(R.ActivitySDShowButtonSetNone);
 			else if (s.Buttons != DialogButtonSet.Ok)
 				sb.AppendFormat(R.ActivitySDShowButtonSet_f,s.Buttons.GetLabel());
 

@@ -14,7 +14,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 					  HelpId = 1001905,
 					  Traits = ActivityTrait.IsAdvanced)]
   
-    [Activity(Id="open", BelongsTo=typeof(Actions.ShowAction), BinderType=typeof(FileDialogSettings))]
+    [Activity(Id="open", BelongsTo=typeof(ShowAction), BinderType=typeof(FileDialogSettings))]
 	public class OpenFileActivity: ActivityInfo
 	{
 		/// <summary>
@@ -23,7 +23,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.FileDialogSettings s = new FileDialogSettings();
+			FileDialogSettings s = new FileDialogSettings();
 			s.Load(p);
 
 			StringBuilder sb = new StringBuilder();

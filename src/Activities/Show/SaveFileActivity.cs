@@ -14,7 +14,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 					  HelpId = 1001906,
 					  Traits = ActivityTrait.IsAdvanced)]
   
-    [Activity(Id="save", BelongsTo=typeof(Actions.ShowAction), BinderType=typeof(FileDialogSettings))]
+    [Activity(Id="save", BelongsTo=typeof(ShowAction), BinderType=typeof(FileDialogSettings))]
 	public class SaveFileActivity: ActivityInfo
 	{
 		/// <summary>
@@ -23,7 +23,7 @@ namespace AutoMate.Plugins.Dialogs.Activities.Show
 		/// </summary>
 		public override String GetStepDescription(AmlParam p)
 		{
-			AutoMate.Plugins.Dialogs.Actions.Show.FileDialogSettings s = new FileDialogSettings();
+			FileDialogSettings s = new FileDialogSettings();
 			s.Load(p);
 
 			StringBuilder sb = new StringBuilder();
